@@ -1,0 +1,58 @@
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using welleNia.Models;
+
+namespace welleNia.Controllers
+{
+    public class cplusController : Controller
+    {
+        // GET: /cplus/
+        projects obj = new projects();
+        userProjectdb db = new userProjectdb();
+        public ActionResult index()
+        {
+
+            IQueryable<projects> n = from o in db.userProject
+                                     where o.category.Equals("c++")
+                                     select o;
+            return View(n);
+        }
+        public ActionResult project1(string title)
+        {
+            
+            IQueryable<projects> n = from r in db.userProject
+                                     where r.title.Equals(title)
+                                     select r;
+
+            return View(n);
+        }
+
+        public ActionResult comment(String codeid)
+        {
+            userComment c = new userComment();
+            commentDB cdb = new commentDB();
+            IQueryable<userComment> c1 = from o in cdb.commentdata1
+                                         where o.code.Equals(codeid)
+                                         select o;
+            Session.Add("code", codeid);
+            return View(c1); ;
+        }
+        [ActionName("addcomment")]
+        public ActionResult addcomment1(string comments)
+        {
+            userComment c = new userComment();
+            commentDB cdb = new commentDB();
+            
+                c.comment1 = comments;
+                c.code = (String)Session["code"];
+                c.username = "sampleuser";
+                cdb.commentdata1.InsertOnSubmit(c);
+                cdb.SubmitChanges();
+                
+            
+            return RedirectToAction("comment", "cplus", new { codeid = c.code });
+        }
+    }
+}

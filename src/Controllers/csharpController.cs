@@ -1,0 +1,58 @@
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using System.Data.Linq;
+using welleNia.Models;
+
+namespace welleNia.Controllers
+{
+    public class csharpController : Controller
+    {
+        projects obj = new projects();
+        userProjectdb db = new userProjectdb();
+        public ActionResult indexcsharp()
+        {
+           
+            IQueryable<projects> n = from o in db.userProject
+                                     where o.category.Equals("c#")
+                                     select o;
+            return View(n);
+        }
+        public ActionResult project1csharp(string title)
+        {
+
+            IQueryable<projects> n = from r in db.userProject
+                                     where r.title.Equals(title)
+                                     select r;
+
+            return View(n);
+         }
+
+        public ActionResult commentcsharp(string codeid)
+        {
+            userComment c = new userComment();
+            commentDB cdb = new commentDB();
+            IQueryable<userComment> c1 = from o in cdb.commentdata1
+                                         where o.code.Equals(codeid)
+                                         select o;
+            Session.Add("code", codeid);
+            return View(c1); ;
+        }
+        [ActionName("addcomment")]
+        public ActionResult addcomment1(string comments)
+        {
+            userComment c = new userComment();
+            commentDB cdb = new commentDB();
+
+            c.comment1 = comments;
+            c.code = (string)Session["code"];
+            c.username = (string)Session["username"];
+            cdb.commentdata1.InsertOnSubmit(c);
+            cdb.SubmitChanges();
+
+            return RedirectToAction("commentcsharp", "csharp", new { codeid = c.code });
+        }
+
+    }
+}

@@ -1,0 +1,33 @@
+using System.Web;
+using System.Data.Linq.Mapping;
+using System.Data.Linq;
+
+namespace welleNia.Models
+{
+    [Table(Name = "comment")]
+    public class userComment
+    {
+        [Column(Name = "Id", IsDbGenerated = true, IsPrimaryKey = true)]
+        public int id { set; get; }
+
+        [Column(Name = "comment")]
+        public string comment1 { set; get; }
+  
+        [Column(Name = "code")]
+        public string code { set; get; }
+
+        [Column(Name = "username")]
+        public string username { set; get; }
+
+
+    }
+    public class commentDB : DataContext
+    {
+        public Table<userComment> commentdata1;
+
+        public commentDB() : base(@"Data Source=(LocalDB)\v11.0;AttachDbFilename=G:\Study Data\c ##\webDevelop\jalmevel Project\jalmevel Project\App_Data\projects.mdf;Integrated Security=True")
+        {
+            commentdata1 = GetTable<userComment>();
+        }
+    }
+}
