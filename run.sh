@@ -3,6 +3,7 @@
 set -e
 cd "$(dirname "$0")"
 dotnet build src
+[ -f src/App_Data/projects.db ] || sqlite3 src/App_Data/projects.db < src/App_Data/projects.sql
 fastcgi-mono-server4 /applications=/:src/ /socket=tcp:127.0.0.1:9000 & fastcgi=$!
 nginx -p . -c nginx.conf & web=$!
 trap 'kill $fastcgi $web' EXIT

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -10,7 +12,7 @@ namespace welleNia.Tests
     {
         readonly HttpClient site = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() })
         {
-            BaseAddress = new System.Uri("http://127.0.0.1:8080/")
+            BaseAddress = new Uri("http://127.0.0.1:8080/")
         };
 
         [Fact]
@@ -22,6 +24,36 @@ namespace welleNia.Tests
             Assert.Contains("name=\"password\"", landing);
             Assert.Contains("<h1>About us</h1>", await site.GetStringAsync("user/aboutus"));
             Assert.Contains("<h1>Contact us</h1>", await site.GetStringAsync("user/contactus"));
+        }
+
+        Task<HttpResponseMessage> Post(string path, params string[] fields)
+        {
+            var form = new Dictionary<string, string>();
+            for (int i = 0; i < fields.Length; i += 2) form[fields[i]] = fields[i + 1];
+            return site.PostAsync(path, new FormUrlEncodedContent(form));
+        }
+
+        async Task<HttpResponseMessage> LogIn(string username, string password)
+        {
+            await Post("user/signup1", "FullName", "Test User", "UserName", username, "EmailID", username + "@example.org", "Password", "right", "Cities", "Lahore");
+            return await Post("Home/login", "username", username, "password", password);
+        }
+
+        [Fact]
+        public async Task SignedUpUserLogsInToMemberPage()
+        {
+            string username = "user" + Guid.NewGuid().ToString("N");
+            HttpResponseMessage member = await LogIn(username, "right");
+            Assert.Equal("/Home/memberPage", member.RequestMessage.RequestUri.AbsolutePath);
+            Assert.Contains("Welcome, " + username, await member.Content.ReadAsStringAsync());
+        }
+
+        [Fact]
+        public async Task WrongPasswordReturnsToLanding()
+        {
+            HttpResponseMessage landing = await LogIn("user" + Guid.NewGuid().ToString("N"), "wrong");
+            Assert.Equal("/", landing.RequestMessage.RequestUri.AbsolutePath);
+            Assert.Contains("action=\"/Home/login\"", await landing.Content.ReadAsStringAsync());
         }
     }
 }

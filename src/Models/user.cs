@@ -29,7 +29,7 @@ namespace welleNia.Models
     public class userdb : DataContext
     {
         public Table<user> userdata1;
-        public userdb() : base(@"Data Source=(LocalDB)\v11.0;AttachDbFilename=D:\University Documents\6th Semester\jalmevel Project\jalmevel Project\App_Data\projects.mdf;Integrated Security=True") 
+        public userdb() : base(dbconnection.create()) 
         {
             userdata1 = GetTable<user>();
         }

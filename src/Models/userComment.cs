@@ -25,7 +25,7 @@ namespace welleNia.Models
     {
         public Table<userComment> commentdata1;
 
-        public commentDB() : base(@"Data Source=(LocalDB)\v11.0;AttachDbFilename=G:\Study Data\c ##\webDevelop\jalmevel Project\jalmevel Project\App_Data\projects.mdf;Integrated Security=True")
+        public commentDB() : base(dbconnection.create())
         {
             commentdata1 = GetTable<userComment>();
         }

@@ -40,7 +40,7 @@ namespace welleNia.Models
     {
         public Table<projects> userProject;
 
-        public userProjectdb() : base(@"Data Source=(LocalDB)\v11.0;AttachDbFilename=D:\University Documents\6th Semester\jalmevel Project\jalmevel Project\App_Data\projects.mdf;Integrated Security=True") 
+        public userProjectdb() : base(dbconnection.create()) 
         {
             userProject = GetTable<projects>();
         }
