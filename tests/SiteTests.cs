@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -54,6 +55,32 @@ namespace welleNia.Tests
             HttpResponseMessage landing = await LogIn("user" + Guid.NewGuid().ToString("N"), "wrong");
             Assert.Equal("/", landing.RequestMessage.RequestUri.AbsolutePath);
             Assert.Contains("action=\"/Home/login\"", await landing.Content.ReadAsStringAsync());
+        }
+
+        [Theory]
+        [InlineData("cplus", "", "c++", "csharp/indexcsharp", "sampleuser")]
+        [InlineData("csharp", "csharp", "c#", "java/indexjava", null)]
+        [InlineData("java", "java", "java", "android/indexandroid", null)]
+        [InlineData("android", "android", "android", "cplus/index", null)]
+        public async Task UploadedProjectIsListedOpensAndTakesComments(string controller, string suffix, string category, string otherList, string commenter)
+        {
+            string username = "user" + Guid.NewGuid().ToString("N");
+            string title = "project " + Guid.NewGuid().ToString("N");
+            await LogIn(username, "right");
+            await Post("user/upload2", "Name", title, "Description", "what it does", "Category", category, "Features", "its features", "Benefits", "its benefits");
+
+            Assert.Contains(title, await site.GetStringAsync(controller + "/index" + suffix));
+            Assert.DoesNotContain(title, await site.GetStringAsync(otherList));
+
+            string page = await site.GetStringAsync(controller + "/project1" + suffix + "?title=" + Uri.EscapeDataString(title));
+            foreach (string field in new[] { title, "what it does", "its features", "its benefits", DateTime.Now.GetDateTimeFormats('d')[0], username, "votes: 0" })
+                Assert.Contains(field, page);
+
+            string comments = controller + "/comment" + suffix + "?codeid=" + Regex.Match(page, @"codeid=(\d+)").Groups[1].Value;
+            await site.GetStringAsync(comments);
+            HttpResponseMessage back = await Post(controller + "/addcomment", "comments", "a comment on " + title);
+            Assert.Equal("/" + comments, back.RequestMessage.RequestUri.PathAndQuery);
+            Assert.Contains("<b>" + (commenter ?? username) + "</b>: a comment on " + title, await back.Content.ReadAsStringAsync());
         }
     }
 }
