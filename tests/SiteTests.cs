@@ -58,11 +58,11 @@ namespace welleNia.Tests
         }
 
         [Theory]
-        [InlineData("cplus", "", "c++", "csharp/indexcsharp", "sampleuser")]
-        [InlineData("csharp", "csharp", "c#", "java/indexjava", null)]
-        [InlineData("java", "java", "java", "android/indexandroid", null)]
-        [InlineData("android", "android", "android", "cplus/index", null)]
-        public async Task UploadedProjectIsListedOpensAndTakesComments(string controller, string suffix, string category, string otherList, string commenter)
+        [InlineData("cplus", "", "c++", "csharp/indexcsharp")]
+        [InlineData("csharp", "csharp", "c#", "java/indexjava")]
+        [InlineData("java", "java", "java", "android/indexandroid")]
+        [InlineData("android", "android", "android", "cplus/index")]
+        public async Task UploadedProjectIsListedOpensAndTakesComments(string controller, string suffix, string category, string otherList)
         {
             string username = "user" + Guid.NewGuid().ToString("N");
             string title = "project " + Guid.NewGuid().ToString("N");
@@ -76,11 +76,30 @@ namespace welleNia.Tests
             foreach (string field in new[] { title, "what it does", "its features", "its benefits", DateTime.Now.GetDateTimeFormats('d')[0], username, "votes: 0" })
                 Assert.Contains(field, page);
 
-            string comments = controller + "/comment" + suffix + "?codeid=" + Regex.Match(page, @"codeid=(\d+)").Groups[1].Value;
+            string codeid = Regex.Match(page, @"codeid=(\d+)").Groups[1].Value;
+            string comments = controller + "/comment" + suffix + "?codeid=" + codeid;
             await site.GetStringAsync(comments);
-            HttpResponseMessage back = await Post(controller + "/addcomment", "comments", "a comment on " + title);
+            HttpResponseMessage back = await Post(controller + "/addcomment", "comments", "a comment on " + title, "codeid", codeid);
             Assert.Equal("/" + comments, back.RequestMessage.RequestUri.PathAndQuery);
-            Assert.Contains("<b>" + (commenter ?? username) + "</b>: a comment on " + title, await back.Content.ReadAsStringAsync());
+            Assert.Contains("<b>" + username + "</b>: a comment on " + title, await back.Content.ReadAsStringAsync());
+        }
+
+        [Fact]
+        public async Task LoggedOutUploadAndCommentsStoreNothing()
+        {
+            string title = "project " + Guid.NewGuid().ToString("N");
+            HttpResponseMessage landing = await Post("user/upload2", "Name", title, "Description", "what it does", "Category", "java", "Features", "its features", "Benefits", "its benefits");
+            Assert.Equal("/", landing.RequestMessage.RequestUri.AbsolutePath);
+            Assert.DoesNotContain(title, await site.GetStringAsync("java/indexjava"));
+
+            foreach (string comments in new[] { "cplus/comment", "csharp/commentcsharp", "java/commentjava", "android/commentandroid" })
+            {
+                string codeid = Guid.NewGuid().ToString("N"), page = comments + "?codeid=" + codeid;
+                await site.GetStringAsync(page);
+                landing = await Post(comments.Split('/')[0] + "/addcomment", "comments", "a comment on " + title, "codeid", codeid);
+                Assert.Equal("/", landing.RequestMessage.RequestUri.AbsolutePath);
+                Assert.DoesNotContain("a comment on " + title, await site.GetStringAsync(page));
+            }
         }
     }
 }

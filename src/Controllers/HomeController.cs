@@ -28,7 +28,7 @@ namespace welleNia.Controllers
  
                 Session.Add("username", form["username"]);
             }
-            catch (Exception)
+            catch (InvalidOperationException)
             {
 
                 return RedirectToAction("Index", "Home");

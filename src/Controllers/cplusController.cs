@@ -40,14 +40,16 @@ namespace welleNia.Controllers
             return View(c1); ;
         }
         [ActionName("addcomment")]
-        public ActionResult addcomment1(string comments)
+        public ActionResult addcomment1(string comments, string codeid)
         {
+            if (Session["username"] == null)
+                return RedirectToAction("Index", "Home");
             userComment c = new userComment();
             commentDB cdb = new commentDB();
             
                 c.comment1 = comments;
-                c.code = (String)Session["code"];
-                c.username = "sampleuser";
+                c.code = codeid;
+                c.username = (String)Session["username"];
                 cdb.commentdata1.InsertOnSubmit(c);
                 cdb.SubmitChanges();
                 

@@ -40,13 +40,15 @@ namespace welleNia.Controllers
             return View(c1); ;
         }
         [ActionName("addcomment")]
-        public ActionResult addcomment1(string comments)
+        public ActionResult addcomment1(string comments, string codeid)
         {
+            if (Session["username"] == null)
+                return RedirectToAction("Index", "Home");
             userComment c = new userComment();
             commentDB cdb = new commentDB();
 
             c.comment1 = comments;
-            c.code = (string)Session["code"];
+            c.code = codeid;
             c.username = (string)Session["username"];
             cdb.commentdata1.InsertOnSubmit(c);
             cdb.SubmitChanges();

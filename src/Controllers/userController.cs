@@ -38,6 +38,8 @@ namespace welleNia.Controllers
         [ActionName("upload2")]
         public ActionResult upload1(FormCollection form)
         {
+            if (Session["username"] == null)
+                return RedirectToAction("Index", "Home");
             projects obj = new projects();
             userProjectdb db = new userProjectdb();
             String date = DateTime.Now.GetDateTimeFormats('d')[0];
