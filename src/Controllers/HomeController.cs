@@ -16,7 +16,6 @@ namespace welleNia.Controllers
         public ActionResult login1(FormCollection form)
         {
            
-            user _user = new user();
             userdb udb = new userdb();
             try
             {

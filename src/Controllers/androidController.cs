@@ -8,7 +8,6 @@ namespace welleNia.Controllers
 {
     public class androidController : Controller
     {
-        projects obj = new projects();
         userProjectdb db = new userProjectdb();
         public ActionResult indexandroid()
         {
@@ -29,13 +28,12 @@ namespace welleNia.Controllers
 
         public ActionResult commentandroid(string codeid)
         {
-            userComment c = new userComment();
             commentDB cdb = new commentDB();
             IQueryable<userComment> c1 = from o in cdb.commentdata1
                                          where o.code.Equals(codeid)
                                          select o;
             Session.Add("code", codeid);
-            return View(c1); ;
+            return View(c1);
         }
         [ActionName("addcomment")]
         public ActionResult addcomment1(string comments, string codeid)

@@ -9,7 +9,6 @@ namespace welleNia.Controllers
     public class cplusController : Controller
     {
         // GET: /cplus/
-        projects obj = new projects();
         userProjectdb db = new userProjectdb();
         public ActionResult index()
         {
@@ -31,13 +30,12 @@ namespace welleNia.Controllers
 
         public ActionResult comment(String codeid)
         {
-            userComment c = new userComment();
             commentDB cdb = new commentDB();
             IQueryable<userComment> c1 = from o in cdb.commentdata1
                                          where o.code.Equals(codeid)
                                          select o;
             Session.Add("code", codeid);
-            return View(c1); ;
+            return View(c1);
         }
         [ActionName("addcomment")]
         public ActionResult addcomment1(string comments, string codeid)

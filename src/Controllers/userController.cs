@@ -42,8 +42,7 @@ namespace welleNia.Controllers
                 return RedirectToAction("Index", "Home");
             projects obj = new projects();
             userProjectdb db = new userProjectdb();
-            String date = DateTime.Now.GetDateTimeFormats('d')[0];
-            obj.date1 = date;
+            obj.date1 = DateTime.Now.GetDateTimeFormats('d')[0];
             obj.title = form["Name"];
             obj.description = form["Description"];
             obj.category = form["Category"];
