@@ -19,7 +19,7 @@ namespace welleNia.Controllers
             userdb udb = new userdb();
             try
             {
-                var login = from r in udb.userdata1
+                var login = from r in udb.userdata
                             where r.username == form["username"] && r.password == form["password"]
                             select r;
                 login.First();

@@ -29,7 +29,7 @@ namespace welleNia.Controllers
         public ActionResult commentandroid(string codeid)
         {
             commentDB cdb = new commentDB();
-            IQueryable<userComment> c1 = from o in cdb.commentdata1
+            IQueryable<userComment> c1 = from o in cdb.commentdata
                                          where o.code.Equals(codeid)
                                          select o;
             Session.Add("code", codeid);
@@ -43,10 +43,10 @@ namespace welleNia.Controllers
             userComment c = new userComment();
             commentDB cdb = new commentDB();
 
-            c.comment1 = comments;
+            c.comment = comments;
             c.code = codeid;
             c.username = (string)Session["username"];
-            cdb.commentdata1.InsertOnSubmit(c);
+            cdb.commentdata.InsertOnSubmit(c);
             cdb.SubmitChanges();
 
             return RedirectToAction("commentandroid", "android", new { codeid = c.code });

@@ -31,7 +31,7 @@ namespace welleNia.Controllers
         public ActionResult comment(String codeid)
         {
             commentDB cdb = new commentDB();
-            IQueryable<userComment> c1 = from o in cdb.commentdata1
+            IQueryable<userComment> c1 = from o in cdb.commentdata
                                          where o.code.Equals(codeid)
                                          select o;
             Session.Add("code", codeid);
@@ -45,10 +45,10 @@ namespace welleNia.Controllers
             userComment c = new userComment();
             commentDB cdb = new commentDB();
             
-                c.comment1 = comments;
+                c.comment = comments;
                 c.code = codeid;
                 c.username = (String)Session["username"];
-                cdb.commentdata1.InsertOnSubmit(c);
+                cdb.commentdata.InsertOnSubmit(c);
                 cdb.SubmitChanges();
                 
             

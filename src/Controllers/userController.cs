@@ -24,7 +24,7 @@ namespace welleNia.Controllers
             _user.email = form["EmailID"];
             _user.password = form["Password"];
             _user.city = form["Cities"];
-            udb.userdata1.InsertOnSubmit(_user);
+            udb.userdata.InsertOnSubmit(_user);
             udb.SubmitChanges();
             return RedirectToAction("Index", "Home");
         }
@@ -42,7 +42,7 @@ namespace welleNia.Controllers
                 return RedirectToAction("Index", "Home");
             projects obj = new projects();
             userProjectdb db = new userProjectdb();
-            obj.date1 = DateTime.Now.GetDateTimeFormats('d')[0];
+            obj.date = DateTime.Now.GetDateTimeFormats('d')[0];
             obj.title = form["Name"];
             obj.description = form["Description"];
             obj.category = form["Category"];

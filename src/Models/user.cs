@@ -28,10 +28,10 @@ namespace welleNia.Models
     }
     public class userdb : DataContext
     {
-        public Table<user> userdata1;
+        public Table<user> userdata;
         public userdb() : base(dbconnection.create()) 
         {
-            userdata1 = GetTable<user>();
+            userdata = GetTable<user>();
         }
 
 

@@ -11,7 +11,7 @@ namespace welleNia.Models
         public int id { set; get; }
 
         [Column(Name = "comment")]
-        public string comment1 { set; get; }
+        public string comment { set; get; }
   
         [Column(Name = "code")]
         public string code { set; get; }
@@ -23,11 +23,11 @@ namespace welleNia.Models
     }
     public class commentDB : DataContext
     {
-        public Table<userComment> commentdata1;
+        public Table<userComment> commentdata;
 
         public commentDB() : base(dbconnection.create())
         {
-            commentdata1 = GetTable<userComment>();
+            commentdata = GetTable<userComment>();
         }
     }
 }

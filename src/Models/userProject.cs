@@ -27,7 +27,7 @@ namespace welleNia.Models
         public string benefits { set; get; }
 
         [Column(Name = "date")]
-        public string date1 { set; get; }
+        public string date { set; get; }
         
         [Column(Name = "vote")]
         public int vote { set; get; }
