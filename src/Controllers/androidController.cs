@@ -11,29 +11,29 @@ namespace welleNia.Controllers
         userProjectdb db = new userProjectdb();
         public ActionResult indexandroid()
         {
-            IQueryable<projects> n = from o in db.userProject
-                                     where o.category.Equals("android")
-                                     select o;
-            return View(n);
+            IQueryable<projects> categoryProjects = from o in db.userProject
+                                                    where o.category.Equals("android")
+                                                    select o;
+            return View(categoryProjects);
         }
 
         public ActionResult project1android(string title)
         {
-            IQueryable<projects> n = from r in db.userProject
-                                     where r.title.Equals(title)
-                                     select r;
+            IQueryable<projects> projectsWithTitle = from r in db.userProject
+                                                     where r.title.Equals(title)
+                                                     select r;
 
-            return View(n);
+            return View(projectsWithTitle);
         }
 
         public ActionResult commentandroid(string codeid)
         {
             commentDB cdb = new commentDB();
-            IQueryable<userComment> c1 = from o in cdb.commentdata
-                                         where o.code.Equals(codeid)
-                                         select o;
+            IQueryable<userComment> comments = from o in cdb.commentdata
+                                               where o.code.Equals(codeid)
+                                               select o;
             Session.Add("code", codeid);
-            return View(c1);
+            return View(comments);
         }
         [ActionName("addcomment")]
         public ActionResult addcomment1(string comments, string codeid)

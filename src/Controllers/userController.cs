@@ -40,18 +40,18 @@ namespace welleNia.Controllers
         {
             if (Session["username"] == null)
                 return RedirectToAction("Index", "Home");
-            projects obj = new projects();
+            projects project = new projects();
             userProjectdb db = new userProjectdb();
-            obj.date = DateTime.Now.GetDateTimeFormats('d')[0];
-            obj.title = form["Name"];
-            obj.description = form["Description"];
-            obj.category = form["Category"];
-            obj.features = form["Features"];
-            obj.benefits = form["Benefits"];
-            obj.username = (string)Session["username"];
-            obj.vote = 0;
+            project.date = DateTime.Now.GetDateTimeFormats('d')[0];
+            project.title = form["Name"];
+            project.description = form["Description"];
+            project.category = form["Category"];
+            project.features = form["Features"];
+            project.benefits = form["Benefits"];
+            project.username = (string)Session["username"];
+            project.vote = 0;
             
-            db.userProject.InsertOnSubmit(obj);
+            db.userProject.InsertOnSubmit(project);
            
             db.SubmitChanges();
            
